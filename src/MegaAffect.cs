@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public enum MegaAffect
+{
+	X,
+	Y,
+	Z,
+	XY,
+	XZ,
+	YZ,
+	XYZ,
+	None
+}

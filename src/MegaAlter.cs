@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum MegaAlter
+{
+	Offset,
+	Scale,
+	Both
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public enum MegaBlendAnimMode
+{
+	Replace,				// Existing anims are replaced
+	Additive,				// Added
+}

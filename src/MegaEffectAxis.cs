@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum MegaEffectAxis
+{
+	X,
+	Y,
+	XY
+}

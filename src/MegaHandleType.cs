@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public enum MegaHandleType
+{
+	Position,
+	Free
+}

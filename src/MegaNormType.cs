@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum MegaNormType
+{
+	Normals,
+	Vertices,
+	Average
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum MegaWeightChannel
+{
+	Red,
+	Green,
+	Blue,
+	Alpha,
+	None
+}
