@@ -41,12 +41,12 @@ public class TextureApply : MonoBehaviour {
 			int[] genuaPoints=new int[4];
 			float[] genuaDimensions=new float[4];
 			for(int i=0;i<4;i++){
-				genuaPoints[i]=0;
+				genuaPoints[i]=StartVertice;
 				if(i%2==0){
 
-					genuaDimensions[i]=localToWorld.MultiplyPoint3x4(mesh.vertices[0]).x;
+					genuaDimensions[i]=localToWorld.MultiplyPoint3x4(mesh.vertices[StartVertice]).x;
 				}else{
-					genuaDimensions[i]=localToWorld.MultiplyPoint3x4(mesh.vertices[0]).y;
+					genuaDimensions[i]=localToWorld.MultiplyPoint3x4(mesh.vertices[StartVertice]).y;
 				}
 				
 				
