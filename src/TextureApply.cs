@@ -84,7 +84,7 @@ public class TextureApply : MonoBehaviour {
 			
 			
 	
-			TextureUV2s = new Vector2[mesh.uv.Length];		
+			TextureUV2s = mesh.uv;		
 			for (int i = StartVertice;i < mesh.vertices.Length; i++) 
 				{
 
@@ -114,7 +114,7 @@ public class TextureApply : MonoBehaviour {
 				float width=Mathf.Abs(localToWorld.MultiplyPoint3x4(mesh.vertices[1084]).x-localToWorld.MultiplyPoint3x4(mesh.vertices[841]).x);
 				
 				
-				TextureUV2s = new Vector2[mesh.uv.Length];		
+				TextureUV2s = mesh.uv;		
 				for (int i = 839;i < mesh.vertices.Length; i++) 
 					{
 						
@@ -182,7 +182,7 @@ public class TextureApply : MonoBehaviour {
 				float width=Mathf.Abs(localToWorld.MultiplyPoint3x4(mesh.vertices[mainsailPoints[2]]).x-localToWorld.MultiplyPoint3x4(mesh.vertices[mainsailPoints[0]]).x);
 				
 				
-				TextureUV2s = new Vector2[mesh.uv.Length];		
+				TextureUV2s = mesh.uv;		
 				for (int i = 847;i < mesh.vertices.Length; i++) 
 					{
 						

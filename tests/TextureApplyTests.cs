@@ -7,7 +7,7 @@ public class TextureApplyTests
 	static GameObject Sail(Vector3[] vertices)
 	{
 		GameObject sail = new GameObject();
-		sail.AddComponent<MeshFilter>().mesh = new Mesh { vertices = vertices, uv = new Vector2[vertices.Length] };
+		sail.AddComponent<MeshFilter>().mesh = new Mesh { vertices = vertices, uv = vertices.Select((v, i) => new Vector2 { x = i, y = 1 }).ToArray() };
 		sail.AddComponent<TextureApply>().RequiresSpecialAttention = true;
 		return sail;
 	}
@@ -22,7 +22,7 @@ public class TextureApplyTests
 		return (TextureApply)sail.GetComponent(typeof(TextureApply));
 	}
 
-	// The vertices from `from` on span the sail area of the texture over their world bounds; those before get (0, 0).
+	// The vertices from `from` on span the sail area of the texture over their world bounds; those before keep their own UVs (i, 1).
 	static void AssertMapped(GameObject sail, Vector3[] world, int from)
 	{
 		Vector3[] area = world.Skip(from).ToArray();
@@ -31,8 +31,8 @@ public class TextureApplyTests
 		Vector2[] uv = MeshOf(sail).uv;
 		Assert.Equal(world.Length, uv.Length);
 		for (int i = 0; i < world.Length; i++) {
-			Assert.Equal(i < from ? 0 : 0.117 + 0.5976 * (world[i].x - xMin) / width, uv[i].x, 1e-4);
-			Assert.Equal(i < from ? 0 : 0.1563 + 0.703 * (world[i].y - yMin) / height, uv[i].y, 1e-4);
+			Assert.Equal(i < from ? i : 0.117 + 0.5976 * (world[i].x - xMin) / width, uv[i].x, 1e-4);
+			Assert.Equal(i < from ? 1 : 0.1563 + 0.703 * (world[i].y - yMin) / height, uv[i].y, 1e-4);
 		}
 		Assert.False(ApplyOf(sail).RequiresSpecialAttention);
 	}
