@@ -207,14 +207,14 @@ public class TextureApply : MonoBehaviour {
 
 		}else{
 			int[] Points=new int[4];
-			float[] mainsailDimensions=new float[4];
+			float[] dimensions=new float[4];
 			for(int i=0;i<4;i++){
 				Points[i]=0;
 				if(i%2==0){
 					
-					mainsailDimensions[i]=localToWorld.MultiplyPoint3x4(mesh.vertices[0]).x;
+					dimensions[i]=localToWorld.MultiplyPoint3x4(mesh.vertices[0]).x;
 				}else{
-					mainsailDimensions[i]=localToWorld.MultiplyPoint3x4(mesh.vertices[0]).y;
+					dimensions[i]=localToWorld.MultiplyPoint3x4(mesh.vertices[0]).y;
 				}
 				
 				
@@ -223,21 +223,21 @@ public class TextureApply : MonoBehaviour {
 			
 			for (int i = 0;i < mesh.vertices.Length; i++) {
 				
-				if(mainsailDimensions[0]> localToWorld.MultiplyPoint3x4(mesh.vertices[i]).x   ){
-					mainsailDimensions[0]= localToWorld.MultiplyPoint3x4(mesh.vertices[i]).x;
+				if(dimensions[0]> localToWorld.MultiplyPoint3x4(mesh.vertices[i]).x   ){
+					dimensions[0]= localToWorld.MultiplyPoint3x4(mesh.vertices[i]).x;
 					Points[0]=i;
 				}
-				if(mainsailDimensions[1]> localToWorld.MultiplyPoint3x4(mesh.vertices[i]).y   ){				
-					mainsailDimensions[1]= localToWorld.MultiplyPoint3x4(mesh.vertices[i]).y;
+				if(dimensions[1]> localToWorld.MultiplyPoint3x4(mesh.vertices[i]).y   ){				
+					dimensions[1]= localToWorld.MultiplyPoint3x4(mesh.vertices[i]).y;
 					Points[1]=i;
 				}
 				
-				if(mainsailDimensions[2]< localToWorld.MultiplyPoint3x4(mesh.vertices[i]).x  ){
-					mainsailDimensions[2]= localToWorld.MultiplyPoint3x4(mesh.vertices[i]).x;
+				if(dimensions[2]< localToWorld.MultiplyPoint3x4(mesh.vertices[i]).x  ){
+					dimensions[2]= localToWorld.MultiplyPoint3x4(mesh.vertices[i]).x;
 					Points[2]=i;
 				}
-				if(mainsailDimensions[3]< localToWorld.MultiplyPoint3x4(mesh.vertices[i]).y ){				
-					mainsailDimensions[3]= localToWorld.MultiplyPoint3x4(mesh.vertices[i]).y;
+				if(dimensions[3]< localToWorld.MultiplyPoint3x4(mesh.vertices[i]).y ){				
+					dimensions[3]= localToWorld.MultiplyPoint3x4(mesh.vertices[i]).y;
 					Points[3]=i;
 				}
 				
